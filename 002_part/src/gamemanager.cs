@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no effect while attached.
+/// </summary>
+public class gamemanager : MonoBehaviour {
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+
+
+
+    }
+    
+}
