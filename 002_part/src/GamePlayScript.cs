@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// The hunt's shared state: paused, cleared, over.
+/// </summary>
+public class GamePlayScript : MonoBehaviour {
+	public static bool pause;
+	public static bool levelClear;
+	public static bool gameOver;
+}
