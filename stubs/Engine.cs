@@ -44,7 +44,7 @@ namespace UnityEngine
 			Unload();
 			scenes.Clear();
 			pendingLevel = -1; pendingOp = null; loadedLevel = -1; loadedLevelName = "";
-			time = 0; Time.frameCount = 0; Time.timeScale = 1;
+			time = 0; Time.frameCount = 0; Time.timeScale = 1; Time.deltaTime = 0.02f;
 			SetScreen(1280, 720);
 			Input.held.Clear(); Input.prevHeld.Clear(); Input.mouse = Input.prevMouse = false;
 			Input.mousePos = Vector3.zero; Input.touchList = new Touch[0];
@@ -116,6 +116,7 @@ namespace UnityEngine
 			for (int n = 0; n < count; n++)
 			{
 				Time.frameCount++;
+				Time.deltaTime = 0.02f * Time.timeScale;
 				time += Time.deltaTime;
 				Phase("Start", b => { if (b.startDone) return false; b.startDone = true; return true; });
 				if (Time.timeScale > 0) Phase("FixedUpdate");

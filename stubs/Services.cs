@@ -13,7 +13,8 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static int frameCount { get; internal set; }
-		public static float deltaTime => 0.02f * timeScale;
+		/// <summary>Fixed for the frame when it starts, as Unity does.</summary>
+		public static float deltaTime { get; internal set; } = 0.02f;
 		public static float smoothDeltaTime => deltaTime;
 		public static float fixedDeltaTime => 0.02f;
 		public static float time => (float)Engine.time;

@@ -195,7 +195,7 @@ public class gameplayGUI : MonoBehaviour
 			
 			restart_bool = true;
 			
-			
+			PlayerPrefs.SetString("Level1Cleared","True");
 		}
 		if(Application.loadedLevel == 3 && Enemies.GetComponentsInChildren(typeof(CapsuleCollider)).Length==0 && FireButton.levelbool==true)
 		{

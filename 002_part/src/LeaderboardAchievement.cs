@@ -110,7 +110,7 @@ public class LeaderboardAchievement : MonoBehaviour
 								PlayerPrefs.SetString ("Level9", "done");
 						}
 
-						if (PlayerPrefs.GetString ("GameComplete") == "TRUE" && PlayerPrefs.GetString ("Level10") == string.Empty) {
+						if (PlayerPrefs.GetString ("GAMECOMPLETE") == "TRUE" && PlayerPrefs.GetString ("Level10") == string.Empty) {
 								Social.ReportProgress (level10ClearedAID,
 						                      		100, delegate(bool success) {
 						                      		});

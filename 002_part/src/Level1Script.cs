@@ -42,7 +42,7 @@ public class Level1Script : MonoBehaviour {
 		if(startCar && playerCar.GetComponent<CanControlScript>().carON)
 		{
 			Invoke("ActivateDestination",1.0f);
-			startCar = true;
+			startCar = false;
 			Time.timeScale = 1f;
 		}
 		else if(fastenSeatBelt && playerCar.GetComponent<CanControlScript>().seatBelt)
@@ -65,6 +65,7 @@ public class Level1Script : MonoBehaviour {
 	void StopTime ()
 	{
 				CanControlScript.started = true;
+				startCar = true;
 	}
 	
 	void FastenStBelt ()

@@ -25,7 +25,14 @@ public class main_gameplay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	  
+        // Polls every 0.3 seconds, after the keys are cleared, so values from an earlier run
+        // cannot fire a step.
+        InvokeRepeating("gameplayftn", 0.3f, 0.3f);
+        PlayerPrefs.SetInt("car_traila_park", 0);
+        PlayerPrefs.SetInt("truck_park", 0);
+
+        once = true;
+        once_truck = true;
 	}
 	
 	// Update is called once per frame
@@ -76,8 +83,7 @@ public class main_gameplay : MonoBehaviour {
 
 
     /// <summary>
-    /// Runs each step once, guarded by once and once_truck; neither is set true in this class, so
-    /// both steps stay off until another component sets them.
+    /// Runs each step once, guarded by once and once_truck, which Start sets.
     /// </summary>
     void gameplayftn()
     {

@@ -315,9 +315,9 @@ public class gameplay_manager : MonoBehaviour {
 		obj_10 = Resources.Load("obj10",typeof(Texture2D)) as Texture2D;
 		obj_11 = Resources.Load("obj11",typeof(Texture2D)) as Texture2D;
 		obj_12 = Resources.Load("obj12",typeof(Texture2D)) as Texture2D;
-		obj_13 = Resources.Load("obj10",typeof(Texture2D)) as Texture2D;
-		obj_14 = Resources.Load("obj11",typeof(Texture2D)) as Texture2D;
-		obj_15 = Resources.Load("obj12",typeof(Texture2D)) as Texture2D;
+		obj_13 = Resources.Load("obj13",typeof(Texture2D)) as Texture2D;
+		obj_14 = Resources.Load("obj14",typeof(Texture2D)) as Texture2D;
+		obj_15 = Resources.Load("obj15",typeof(Texture2D)) as Texture2D;
 		obj_comp = Resources.Load("obj comp",typeof(Texture2D)) as Texture2D;
 
 	}
