@@ -21,9 +21,9 @@ public static class Scenes
 		return skin;
 	}
 
-	static Texture2D Tex(string name) => new Texture2D { name = name };
+	public static Texture2D Tex(string name) => new Texture2D { name = name };
 
-	static GameObject Child(GameObject parent, string name, Vector3 position)
+	public static GameObject Child(GameObject parent, string name, Vector3 position)
 	{
 		var go = new GameObject(name);
 		go.transform.parent = parent.transform;
@@ -48,26 +48,15 @@ public static class Scenes
 		menu.loading_bar = Tex("loading_bar");
 	}
 
-	static void Level()
+	/// <summary>A vehicle with its controls and all they use: wheels, halos, smoke, sounds, a body.</summary>
+	public static T Vehicle<T>(string name, string tag) where T : CanControlScript, new()
 	{
-		new GameObject("GoogleAnalytics").AddComponent<GoogleAnalyticsV3>();
-
-		var manager = new GameObject("GameplayManager").AddComponent<gameplay_manager>();
-		manager.gameplay_skin = Skin(11);
-		var levels = new GameObject[15];
-		for (int i = 0; i < 15; i++)
-		{
-			levels[i] = new GameObject("Level" + (i + 1));
-			levels[i].SetActive(false);
-			typeof(gameplay_manager).GetField("level" + (i + 1) + "_prefab").SetValue(manager, levels[i]);
-		}
-
-		var truck = new GameObject("Truck") { tag = "Player" };
+		var truck = new GameObject(name) { tag = tag };
 		truck.AddComponent<Rigidbody>();
 		truck.AddComponent<AudioSource>();
 		truck.AddComponent<BoxCollider>();
 		Child(truck, "CarAudio", Vector3.zero).AddComponent<AudioSource>();
-		var control = truck.AddComponent<CanControlScript>();
+		var control = truck.AddComponent<T>();
 		control.skin = Skin(1);
 		control.steeringWheelTexture = Tex("SteeringWheel");
 		control.halo1 = Child(truck, "Halo1", new Vector3(-1, 1, -4));
@@ -85,6 +74,24 @@ public static class Scenes
 		control.RL_Transform = Child(truck, "RL_Wheel", new Vector3(-1, 0, -3)).transform;
 		control.RR_Transform = Child(truck, "RR_Wheel", new Vector3(1, 0, -3)).transform;
 		control.FL_Transform.localEulerAngles = control.FR_Transform.localEulerAngles = new Vector3(0, 270, 0);
+		return control;
+	}
+
+	static void Level()
+	{
+		new GameObject("GoogleAnalytics").AddComponent<GoogleAnalyticsV3>();
+
+		var manager = new GameObject("GameplayManager").AddComponent<gameplay_manager>();
+		manager.gameplay_skin = Skin(11);
+		var levels = new GameObject[15];
+		for (int i = 0; i < 15; i++)
+		{
+			levels[i] = new GameObject("Level" + (i + 1));
+			levels[i].SetActive(false);
+			typeof(gameplay_manager).GetField("level" + (i + 1) + "_prefab").SetValue(manager, levels[i]);
+		}
+
+		var truck = Vehicle<CanControlScript>("Truck", "Player").gameObject;
 
 		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
 		camera.AddComponent<Camera>();

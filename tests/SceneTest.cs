@@ -1,14 +1,57 @@
 using UnityEngine;
 
-/// <summary>Each test starts from an empty scene and empty PlayerPrefs, with the truck game's scenes registered.</summary>
+/// <summary>
+/// Each test starts from an empty scene and empty PlayerPrefs, with the truck game's scenes
+/// registered, and with the scripts' static flags as a fresh program has them.
+/// </summary>
 public abstract class SceneTest
 {
 	protected SceneTest()
 	{
 		Engine.Reset();
 		Scenes.Register();
+		gameplay_manager.mission_objective = gameplay_manager.control_bool = false;
+		gameplay_manager.pause_bool = gameplay_manager.gameover_bool = gameplay_manager.level_clear_bool = false;
+		CanControlScript.started = false;
+		levelcomplete.timer = 0;
+		Pause.p = Pause.MissionComplete = Pause.missionCompleting = false;
+		LevelControl.currentState = 0;
+		LevelControl.reverse = false;
+		LevelScript.reached = LandingPoint.reachedFirstLP = false;
+		Gun.allowShoot = GamePlayScript.pause = GamePlayScript.levelClear = GamePlayScript.gameOver = false;
+		AudioListener.volume = 1;
 	}
 
 	protected static float W => Screen.width;
 	protected static float H => Screen.height;
+
+	/// <summary>Clicks the centre of a GUI rect given in screen fractions (y down).</summary>
+	protected static void Click(float x, float y, float w, float h) => Engine.ClickGui(new Rect(W * x, H * y, W * w, H * h));
+
+	/// <summary>Clicks a screen point given in fractions (y up), where the HUD buttons are.</summary>
+	protected static void Tap(float x, float y) => Engine.Click(new Vector2(W * x, H * y));
+
+	protected static void Key(KeyCode key, int frames = 1)
+	{
+		Engine.Hold(key);
+		Engine.Frame(frames);
+		Engine.Release(key);
+	}
+
+	/// <summary>Loads the level scene of the truck game for a level, its screens not yet closed.</summary>
+	protected static CanControlScript LoadLevel(int level, int scene = 2)
+	{
+		PlayerPrefs.SetInt("loadlevel", level);
+		Engine.LoadLevel(scene);
+		Engine.Frame();
+		return GameObject.Find("Truck").GetComponent<CanControlScript>();
+	}
+
+	/// <summary>Loads a level and closes its objective, so live play runs.</summary>
+	protected static CanControlScript PlayLevel(int level)
+	{
+		var truck = LoadLevel(level);
+		Key(KeyCode.M);
+		return truck;
+	}
 }
