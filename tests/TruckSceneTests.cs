@@ -88,7 +88,7 @@ public class TruckSceneTests : SceneTest
 		Assert.False(Button("green_Top2_button").enabled);
 		Tap(0.45f, 0.75f);
 		Assert.Equal(4, chase.CamPos);
-		Assert.Equal(1, PlayerPrefs.GetInt("camera_forward") + 1);
+		Assert.Equal(0, PlayerPrefs.GetInt("camera_forward"));
 
 		Engine.Frame(100);
 		Tap(0.85f, 0.92f);
@@ -109,6 +109,36 @@ public class TruckSceneTests : SceneTest
 		truck.rigidbody.velocity = new Vector3(0, 0, -3);
 		Engine.Frame(300);
 		Assert.True(camera.position.z > 100);
+	}
+
+	[Fact]
+	public void TheBusCamerasFollowFromTheirViewAndTakeTheDriversSeat()
+	{
+		Engine.AddScene(5, "Bus", () =>
+		{
+			var bus = new GameObject("Bus");
+			bus.AddComponent<Rigidbody>();
+			var seat = Scenes.Child(bus, "Seat", new Vector3(-1, 3, 2)).transform;
+			var one = new GameObject("Camera1").AddComponent<CarCameraScript>();
+			one.car = one.BusView = one.before_Driver_look_at = bus.transform;
+			one.DriverView = seat;
+			var two = new GameObject("Camera2").AddComponent<CarCameraScript22>();
+			two.car = two.BusView = bus.transform;
+			two.DriverView = seat;
+			two.firstCamDistance = 10;
+			Object.Instantiate(Resources.Load("Buttons", typeof(GameObject)));
+		});
+		Engine.LoadLevel(5);
+		Engine.Frame(300);
+		var cameras = new[] { GameObject.Find("Camera1").transform, GameObject.Find("Camera2").transform };
+		Assert.Equal(-12.8f, cameras[0].position.z, 1);
+		Assert.Equal(-8, cameras[1].position.z, 1);
+		Assert.Equal(9, cameras[1].position.y, 0);
+
+		GameObject.Find("Camera1").GetComponent<CarCameraScript>().CamPos = 6;
+		GameObject.Find("Camera2").GetComponent<CarCameraScript22>().CamPos = 6;
+		Engine.Frame();
+		foreach (var camera in cameras) Assert.Equal(new Vector3(-1, 3, 2).ToString(), camera.position.ToString());
 	}
 
 	[Fact]
