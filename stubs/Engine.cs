@@ -46,7 +46,7 @@ namespace UnityEngine
 			pendingLevel = -1; pendingOp = null; loadedLevel = -1; loadedLevelName = "";
 			time = 0; Time.frameCount = 0; Time.timeScale = 1; Time.deltaTime = 0.02f;
 			SetScreen(1280, 720);
-			Input.held.Clear(); Input.prevHeld.Clear(); Input.mouse = Input.prevMouse = false;
+			Input.held.Clear(); Input.downs.Clear(); Input.mouse = Input.mouseDown = Input.mouseUp = false;
 			Input.mousePos = Vector3.zero; Input.touchList = new Touch[0];
 			Shown.Clear(); Asked.Clear();
 			PlayerPrefs.DeleteAll();
@@ -130,8 +130,8 @@ namespace UnityEngine
 				Shown.Clear();
 				GUI.used = false;
 				Phase("OnGUI");
-				Input.prevHeld = new HashSet<KeyCode>(Input.held);
-				Input.prevMouse = Input.mouse;
+				Input.downs.Clear();
+				Input.mouseDown = Input.mouseUp = false;
 				if (pendingLevel >= 0)
 				{
 					int level = pendingLevel;
@@ -143,10 +143,16 @@ namespace UnityEngine
 		}
 
 		// ---- the player's input, set by the host between frames ----
-		public static void Hold(KeyCode key) => Input.held.Add(key);
+		public static void Hold(KeyCode key) { if (Input.held.Add(key)) Input.downs.Add(key); }
 		public static void Release(KeyCode key) => Input.held.Remove(key);
 		/// <summary>Mouse position in screen pixels (y up) and whether button 0 is held.</summary>
-		public static void Mouse(Vector2 position, bool held) { Input.mousePos = position; Input.mouse = held; }
+		public static void Mouse(Vector2 position, bool held)
+		{
+			Input.mousePos = position;
+			if (held && !Input.mouse) Input.mouseDown = true;
+			if (!held && Input.mouse) Input.mouseUp = true;
+			Input.mouse = held;
+		}
 		public static void Touches(params Touch[] touches) => Input.touchList = touches;
 
 		/// <summary>Presses and releases mouse button 0 at a screen point (y up): two frames.</summary>

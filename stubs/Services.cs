@@ -33,17 +33,18 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), prevHeld = new HashSet<KeyCode>();
-		internal static bool mouse, prevMouse;
+		// What went down or up since the last frame ended.
+		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), downs = new HashSet<KeyCode>();
+		internal static bool mouse, mouseDown, mouseUp;
 		internal static Vector3 mousePos;
 		internal static Touch[] touchList = new Touch[0];
 
 		public static bool GetKey(KeyCode key) => held.Contains(key);
-		public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !prevHeld.Contains(key);
-		public static bool anyKeyDown => held.Any(k => !prevHeld.Contains(k)) || GetMouseButtonDown(0);
+		public static bool GetKeyDown(KeyCode key) => downs.Contains(key);
+		public static bool anyKeyDown => downs.Count > 0 || mouseDown;
 		public static bool GetMouseButton(int button) => button == 0 && mouse;
-		public static bool GetMouseButtonDown(int button) => button == 0 && mouse && !prevMouse;
-		public static bool GetMouseButtonUp(int button) => button == 0 && !mouse && prevMouse;
+		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
+		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 		public static Vector3 mousePosition => mousePos;
 		public static Touch[] touches => (Touch[])touchList.Clone();
 		public static int touchCount => touchList.Length;

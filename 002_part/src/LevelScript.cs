@@ -26,8 +26,6 @@ public class LevelScript : MonoBehaviour
 	
 	void Start()
 	{
-		// Runs after Awake has already read LoadedLevel, so this write only affects later reads.
-		PlayerPrefs.SetInt("LoadedLevel", 1);
 		reached = false;
 		blackout = false;
 		done = false;
