@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate(original, position, (Quaternion?)rotation);
 		static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
-			var go = ((GameObject)original).Copy(null, new Dictionary<GameObject, GameObject>());
+			var go = ((GameObject)original).Copy(null);
 			if (position != null) { go.transform.position = position.Value; go.transform.rotation = rotation.Value; }
 			Engine.Awaken(go);
 			return go;
@@ -93,10 +93,9 @@ namespace UnityEngine
 				if (c is MonoBehaviour m) m.Call(methodName, value);
 		}
 
-		internal GameObject Copy(Transform parent, Dictionary<GameObject, GameObject> map)
+		internal GameObject Copy(Transform parent)
 		{
 			var go = new GameObject(name + (parent == null ? "(Clone)" : ""), true) { tag = tag, activeSelf_ = activeSelf_ };
-			map[this] = go;
 			go.transform.parent = parent;
 			go.transform.localPosition = transform.localPosition;
 			go.transform.localRotation = transform.localRotation;
@@ -106,7 +105,7 @@ namespace UnityEngine
 				copy.gameObject = go;
 				go.components.Add(copy);
 			}
-			foreach (var child in transform.children.ToList()) child.gameObject.Copy(go.transform, map);
+			foreach (var child in transform.children.ToList()) child.gameObject.Copy(go.transform);
 			return go;
 		}
 	}

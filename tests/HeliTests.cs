@@ -146,6 +146,10 @@ public class HeliTests : SceneTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(pause.PauseMenu.activeSelf);
 		Assert.True(control.heli.GetComponent<HeliController>().enabled);
+
+		Engine.Touches(new Touch(0, new Vector2(W * 0.75f, H - H * 0.025f - W * 0.05f), TouchPhase.Ended));
+		Engine.Frame();
+		Assert.True(Pause.p);
 	}
 
 	[Fact]
