@@ -56,7 +56,6 @@ namespace UnityEngine
 	{
 		/// <summary>The clip last faded in, null once stopped.</summary>
 		public string playing;
-		public bool isPlaying => playing != null;
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) => playing = animation;
 		public void Stop() => playing = null;
 	}

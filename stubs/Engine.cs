@@ -137,7 +137,7 @@ namespace UnityEngine
 					int level = pendingLevel;
 					pendingLevel = -1;
 					LoadLevel(level);
-					if (pendingOp != null) { pendingOp.progress = 0.9f; pendingOp.isDone = true; pendingOp = null; }
+					if (pendingOp != null) { pendingOp.progress = 0.9f; pendingOp = null; }
 				}
 			}
 		}

@@ -30,7 +30,6 @@ namespace UnityEngine
 		internal bool inScene, activeSelf_ = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene)
 		{
@@ -64,7 +63,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(Type t) => components.FirstOrDefault(t.IsInstanceOfType);
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 		public Component[] GetComponentsInChildren(Type t) => Tree(false).SelectMany(g => g.components).Where(t.IsInstanceOfType).ToArray();
 		public T[] GetComponentsInChildren<T>() where T : class => Tree(false).SelectMany(g => g.components).OfType<T>().ToArray();
@@ -188,8 +186,6 @@ namespace UnityEngine
 				m = k.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 			return methods[(t, name)] = m;
 		}
-
-		internal bool Has(string name) => Method(GetType(), name) != null;
 
 		internal void Call(string name, object arg = null)
 		{

@@ -64,7 +64,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
 	}
 
 	public static class Application
@@ -89,7 +88,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 		public static void SetString(string key, string value) => values[key] = value;
 		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void DeleteAll() => values.Clear();
 		public static void Save() { }
 	}
