@@ -17,6 +17,7 @@ void Step(string title, Action act)
 	if (truck) state += $", carON {truck.carON}, torque {truck.FL.motorTorque} brake {truck.FL.brakeTorque}, steer {truck.FL.steerAngle:F1}, speed {truck.CurrentSpeed}";
 	Console.WriteLine(state);
 }
+void TurnWheels(float rpm) { foreach (var wheel in new[] { truck.FL, truck.FR, truck.RL, truck.RR }) wheel.rpm = rpm; }
 void Click(float x, float y, float w, float h) => Engine.ClickGui(new Rect(W * x, H * y, W * w, H * h));
 
 Step("menu", () => Engine.Frame());
@@ -30,7 +31,7 @@ Step("turn the ignition", () => { Engine.Click(new Vector2(W * 0.62f, H * 0.1f))
 Step("accelerate (W) while the wheels turn", () =>
 {
 	Engine.Hold(KeyCode.W);
-	foreach (var wheel in new[] { truck.FL, truck.FR, truck.RL, truck.RR }) wheel.rpm = 300;
+	TurnWheels(300);
 	Engine.Frame(2);
 });
 Step("steer: drag the wheel a quarter turn clockwise", () =>
@@ -49,7 +50,7 @@ Step("drive into the parking zone and stay 3 s", () =>
 {
 	truck.transform.position = GameObject.Find("ParkingZone").transform.position;
 	GameObject.Find("ParkingZone").SendMessage("OnTriggerEnter", truck.GetComponent<BoxCollider>());
-	foreach (var wheel in new[] { truck.FL, truck.FR, truck.RL, truck.RR }) wheel.rpm = 0;
+	TurnWheels(0);
 	Engine.Frame(151);
 });
 Step("press Next", () => { Click(0.60f, 0.85f, 0.22f, 0.15f); truck = GameObject.Find("Truck").GetComponent<CanControlScript>(); Engine.Frame(); });

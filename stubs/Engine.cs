@@ -98,14 +98,14 @@ namespace UnityEngine
 
 		internal static void Awaken(GameObject go)
 		{
-			foreach (var b in go.Tree(false).SelectMany(g => g.components).OfType<Behaviour>().ToList()) Awaken(b);
+			foreach (var b in go.Tree().SelectMany(g => g.components).OfType<Behaviour>().ToList()) Awaken(b);
 		}
 
 		static bool Live(MonoBehaviour b) => b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy;
 
 		static void Phase(string message, Func<MonoBehaviour, bool> filter = null)
 		{
-			var list = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(Live).ToList();
+			var list = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(Live).ToList();
 			foreach (var b in list)
 				if (Live(b) && (filter == null || filter(b))) b.Call(message);
 		}

@@ -64,14 +64,15 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
-		public Component[] GetComponentsInChildren(Type t) => Tree(false).SelectMany(g => g.components).Where(t.IsInstanceOfType).ToArray();
-		public T[] GetComponentsInChildren<T>() where T : class => Tree(false).SelectMany(g => g.components).OfType<T>().ToArray();
-		internal IEnumerable<GameObject> Tree(bool inactive)
+		public Component[] GetComponentsInChildren(Type t) => Tree().SelectMany(g => g.components).Where(t.IsInstanceOfType).ToArray();
+		public T[] GetComponentsInChildren<T>() where T : class => Tree().SelectMany(g => g.components).OfType<T>().ToArray();
+		/// <summary>This object and its descendants, the active ones only.</summary>
+		internal IEnumerable<GameObject> Tree()
 		{
-			if (!inactive && !activeInHierarchy) yield break;
+			if (!activeInHierarchy) yield break;
 			yield return this;
 			foreach (var c in transform.children.ToList())
-				foreach (var g in c.gameObject.Tree(inactive)) yield return g;
+				foreach (var g in c.gameObject.Tree()) yield return g;
 		}
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();

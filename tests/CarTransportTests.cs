@@ -1,16 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class CarTransportTests : SceneTest
 {
-	static GameObject Obj(string name, bool active = true)
-	{
-		var go = new GameObject(name);
-		go.SetActive(active);
-		return go;
-	}
-
 	static BoxCollider Body(Component vehicle) => vehicle.GetComponent<BoxCollider>();
 
 	[Fact]
@@ -70,8 +62,7 @@ public class CarTransportTests : SceneTest
 		Engine.AddScene(scene, "CarLevel", () =>
 		{
 			flow = new GameObject("Gameplay").AddComponent<main_gameplay1>();
-			foreach (var f in typeof(main_gameplay1).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-				f.SetValue(flow, Obj(f.Name, false));
+			GiveObjects(flow, false);
 			flow.Truck = Scenes.Vehicle<CanControlScript>("truck", "Player").gameObject;
 			flow.Truck.GetComponent<CanControlScript>().enabled = false;
 			flow.park_car1 = Scenes.Vehicle<CanControlScript1>("Car", "Car").gameObject;

@@ -4,7 +4,6 @@ using Xunit;
 
 public class HeliTests : SceneTest
 {
-	static GameObject Obj(string name) { var go = new GameObject(name); go.SetActive(false); return go; }
 	static Transform[] Points(string name, int count, float x) =>
 		Enumerable.Range(0, count).Select(i => { var t = new GameObject(name + i).transform; t.position = new Vector3(x, i, 0); return t; }).ToArray();
 
@@ -27,8 +26,7 @@ public class HeliTests : SceneTest
 		script.dummyTruckTrailer = Points("dummy truck trailer point", 3, 9);
 		script.dummyTrailerPosition = Points("dummy trailer point", 3, 10);
 		script.blackT = Scenes.Tex("black");
-		foreach (var f in typeof(LevelControl).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-			f.SetValue(control, Obj(f.Name));
+		GiveObjects(control, false);
 		control.heli.tag = "Player";
 		control.heli.AddComponent<RadarSystem>();
 		control.heli.AddComponent<Animation>().CrossFade("Fly", 0, PlayMode.StopAll);
@@ -36,9 +34,9 @@ public class HeliTests : SceneTest
 		control.heli.AddComponent<BoxCollider>();
 		control.truck = Scenes.Child(control.truckParent, "truck", Vector3.zero).transform;
 		control.trailer = Scenes.Child(control.truckParent, "trailer", Vector3.zero).transform;
-		pause.PauseMenu = Obj("pause menu");
-		pause.GameOverDialog = Obj("game over");
-		pause.MissionCompdialog = Obj("mission complete");
+		pause.PauseMenu = Obj("pause menu", false);
+		pause.GameOverDialog = Obj("game over", false);
+		pause.MissionCompdialog = Obj("mission complete", false);
 		pause.bgBars = new GameObject("bars");
 		new GameObject("Goal").AddComponent<BoxCollider>().gameObject.AddComponent<LandingPoint>();
 	}

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -20,6 +21,20 @@ public abstract class SceneTest
 		LevelScript.reached = LandingPoint.reachedFirstLP = false;
 		Gun.allowShoot = GamePlayScript.pause = GamePlayScript.levelClear = GamePlayScript.gameOver = false;
 		AudioListener.volume = 1;
+	}
+
+	protected static GameObject Obj(string name, bool active = true)
+	{
+		var go = new GameObject(name);
+		go.SetActive(active);
+		return go;
+	}
+
+	/// <summary>Gives each public GameObject field of a script a new object of the field's name.</summary>
+	protected static void GiveObjects(MonoBehaviour script, bool active)
+	{
+		foreach (var f in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
+			f.SetValue(script, Obj(f.Name, active));
 	}
 
 	protected static float W => Screen.width;

@@ -21,8 +21,7 @@ public class ShooterTests : SceneTest
 	{
 		var gui = new GameObject("GUI").AddComponent<gameplayGUI>();
 		gui.myskin = Scenes.Skin(20);
-		foreach (var f in typeof(gameplayGUI).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-			f.SetValue(gui, new GameObject(f.Name));
+		GiveObjects(gui, true);
 		gui.Player.SetActive(false);
 		Scenes.Child(gui.Enemies, "Enemy", Vector3.zero).AddComponent<CapsuleCollider>();
 		gui.Player_relative = gui.Player.AddComponent<PlayerRelativeControl>();
