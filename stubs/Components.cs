@@ -15,13 +15,50 @@ namespace UnityEngine
 
 	public class Collider : Component { public bool isTrigger; }
 	public class BoxCollider : Collider { }
-	public class CapsuleCollider : Collider { }
+	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; }
 
 	public class WheelCollider : Collider
 	{
 		public float motorTorque, brakeTorque, steerAngle, radius = 0.5f;
 		/// <summary>Set by the host, as the physics would turn the wheel.</summary>
 		public float rpm;
+	}
+
+	public struct Ray
+	{
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		public Vector3 origin { get; }
+		public Vector3 direction { get; }
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider { get; internal set; }
+		public Transform transform => collider.transform;
+	}
+
+	public static class Physics
+	{
+		/// <summary>
+		/// The nearest capsule collider in the scene that the ray passes within its radius of, measured
+		/// at the ray's point nearest its centre; the other colliders have no size here.
+		/// </summary>
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+		{
+			hitInfo = default;
+			float nearest = float.MaxValue;
+			foreach (var c in Engine.objects.Where(o => o.activeInHierarchy && !o.destroyed).SelectMany(o => o.components).OfType<CapsuleCollider>())
+			{
+				var centre = c.transform.position;
+				float t = Vector3.Dot(centre - ray.origin, ray.direction);
+				var p = ray.origin + ray.direction * t;
+				var axis = c.transform.rotation * Vector3.up;
+				float half = System.Math.Max(0, c.height / 2 - c.radius);
+				var onAxis = centre + axis * Mathf.Clamp(Vector3.Dot(p - centre, axis), -half, half);
+				if (t >= 0 && t < nearest && (p - onAxis).magnitude <= c.radius) { nearest = t; hitInfo.collider = c; }
+			}
+			return hitInfo.collider != null;
+		}
 	}
 
 	public class HingeJoint : Component { public Rigidbody connectedBody; }
@@ -45,6 +82,14 @@ namespace UnityEngine
 			var p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
 			float aspect = (float)Screen.width / Screen.height;
 			return new Vector3((p.x / (orthographicSize * aspect) + 1) / 2 * Screen.width, (p.y / orthographicSize + 1) / 2 * Screen.height, p.z);
+		}
+
+		/// <summary>The inverse of WorldToScreenPoint: from the screen point straight ahead.</summary>
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float aspect = (float)Screen.width / Screen.height;
+			var p = new Vector3((position.x / Screen.width * 2 - 1) * orthographicSize * aspect, (position.y / Screen.height * 2 - 1) * orthographicSize, 0);
+			return new Ray(transform.position + transform.rotation * p, transform.forward);
 		}
 	}
 

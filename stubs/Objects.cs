@@ -13,6 +13,14 @@ namespace UnityEngine
 		public virtual string name { get; set; }
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
+		/// <summary>Removes a component from its object at once (Unity waits for the frame's end).</summary>
+		public static void Destroy(Object obj)
+		{
+			var c = (Component)obj;
+			c.destroyed = true;
+			c.gameObject.components.Remove(c);
+		}
+
 		public static Object Instantiate(Object original) => Instantiate(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate(original, position, (Quaternion?)rotation);
 		static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)

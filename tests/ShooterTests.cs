@@ -23,9 +23,16 @@ public class ShooterTests : SceneTest
 		gui.myskin = Scenes.Skin(20);
 		GiveObjects(gui, true);
 		gui.Player.SetActive(false);
-		Scenes.Child(gui.Enemies, "Enemy", Vector3.zero).AddComponent<CapsuleCollider>();
+		Scenes.Child(gui.Enemies, "Enemy", Enemy1).AddComponent<CapsuleCollider>();
+		Scenes.Child(gui.Enemies, "Enemy2", Enemy2).AddComponent<CapsuleCollider>();
 		gui.Player_relative = gui.Player.AddComponent<PlayerRelativeControl>();
+		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+		gui.FireButtongameobject.transform.position = new Vector3(0.9f, 0.2f, 0);
+		gui.FireButtongameobject.AddComponent<GUITexture>().pixelInset = new Rect(-50, -50, 100, 100);
+		gui.FireButtongameobject.AddComponent<FireButton>();
 	}
+
+	static readonly Vector3 Enemy1 = new Vector3(0, 0, 20), Enemy2 = new Vector3(10, 0, 20);
 
 	static void OpenMenu()
 	{
@@ -43,11 +50,18 @@ public class ShooterTests : SceneTest
 		return GameObject.Find("GUI").GetComponent<gameplayGUI>();
 	}
 
-	static void DownAllEnemies(gameplayGUI gui, int killed)
+	/// <summary>Turns the camera so the point is in the sight, and taps the fire button.</summary>
+	static void ShootAt(Vector3 target)
 	{
-		FireButton.killed = killed;
-		FireButton.levelbool = true;
-		gui.Enemies.transform.FindChild("Enemy").gameObject.SetActive(false);
+		var camera = Camera.main.transform;
+		camera.rotation = Quaternion.LookRotation(target - camera.position);
+		Tap(0.9f, 0.2f);
+	}
+
+	static void DownAllEnemies()
+	{
+		ShootAt(Enemy1);
+		ShootAt(Enemy2);
 	}
 
 	public ShooterTests()
@@ -131,9 +145,15 @@ public class ShooterTests : SceneTest
 		Assert.True(gui.Player.activeSelf);
 		Assert.False(gui.AnimationCamera.activeSelf);
 		PlayerPrefs.SetInt("Total_Killed", 40);
-		DownAllEnemies(gui, 12);
+		ShootAt(Enemy1);
+		Assert.Null(gui.Enemies.transform.FindChild("Enemy").GetComponent<CapsuleCollider>());
+		Assert.Equal(1, FireButton.killed);
+		Assert.False(FireButton.levelbool);
+		Assert.Equal("", PlayerPrefs.GetString("Level2Cleared"));
+		ShootAt(Enemy2);
 		Engine.Frame(5);
-		Assert.Equal(52, PlayerPrefs.GetInt("Total_Killed"));
+		Assert.Equal(42, PlayerPrefs.GetInt("Total_Killed"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Total_Bullets_Counter"));
 		Assert.Equal("True", PlayerPrefs.GetString("Level2Cleared"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelClear"));
 		Engine.Frame(445);
@@ -141,21 +161,37 @@ public class ShooterTests : SceneTest
 	}
 
 	[Fact]
-	public void ClearingTheFirstLevelOpensTheSecond()
+	public void ATouchShotAtEmptySkyCountsABulletAndDownsNothingAndNoneFiresWhilePaused()
 	{
 		var gui = Play(2);
-		DownAllEnemies(gui, 3);
+		Camera.main.transform.rotation = Quaternion.LookRotation(new Vector3(5, 0, 20));
+		Engine.Touches(new Touch(0, new Vector2(W * 0.9f, H * 0.2f), TouchPhase.Began));
 		Engine.Frame();
+		Engine.Touches();
+		Assert.Equal(1, FireButton.Bullets_Counter);
+		Assert.Equal(0, FireButton.killed);
+		Assert.Equal(2, gui.Enemies.GetComponentsInChildren<CapsuleCollider>().Length);
+
+		FireButton.Pause = true;
+		ShootAt(Enemy1);
+		Assert.Equal(1, FireButton.Bullets_Counter);
+		Assert.Equal(2, gui.Enemies.GetComponentsInChildren<CapsuleCollider>().Length);
+	}
+
+	[Fact]
+	public void ClearingTheFirstLevelOpensTheSecond()
+	{
+		Play(2);
+		DownAllEnemies();
 		Assert.Equal("True", PlayerPrefs.GetString("Level1Cleared"));
-		Assert.Equal(3, PlayerPrefs.GetInt("Total_Killed"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Total_Killed"));
 	}
 
 	[Fact]
 	public void TheLastLevelShowsTheCompleteDialog()
 	{
 		var gui = Play(7);
-		DownAllEnemies(gui, 1);
-		Engine.Frame();
+		DownAllEnemies();
 		Assert.Equal("TRUE", PlayerPrefs.GetString("GAMECOMPLETE"));
 		Assert.Contains("[success]", Engine.Shown);
 		Assert.True(gui.helisound.activeSelf);
@@ -183,16 +219,17 @@ public class ShooterTests : SceneTest
 	{
 		Play(5);
 		Engine.Frame(50);
+		Key(KeyCode.Escape);
 		float played = gameplayGUI.timer_game;
 		Assert.InRange(played, 0.9f, 1.1f);
-		FireButton.Pause = true;
 		Engine.Frame(50);
 		Assert.Contains("[pause]", Engine.Shown);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(played, gameplayGUI.timer_game);
 
 		Click(0.37f, 0.45f, 0.25f, 0.07f);
-		Assert.False(FireButton.Pause);
+		Engine.Frame();
+		Assert.DoesNotContain("[pause]", Engine.Shown);
 		Assert.Equal(1, Time.timeScale);
 
 		FireButton.killed = 7;

@@ -162,6 +162,8 @@ public class gameplayGUI : MonoBehaviour
 		
 		if(FireButton.gameover==false && FireButton.levelbool==false && FireButton.Objective_Bool==false && PlayerPrefs.GetString("GAMEOVER")=="FALSE" )
 		{
+			if(Input.GetKey(KeyCode.Escape))
+				escape = true;
 		}
 	}
 	
