@@ -92,7 +92,7 @@ namespace UnityEngine
 		public static void Save() { }
 	}
 
-	/// <summary>Reads the Resources folder copied next to the build: .prefab, .png and .wav files.</summary>
+	/// <summary>Reads the Resources folder copied next to the build: .prefab, .png and .wav files, the path in any case.</summary>
 	public static class Resources
 	{
 		internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
@@ -100,8 +100,10 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string ext = systemTypeInstance == typeof(GameObject) ? ".prefab" : systemTypeInstance == typeof(AudioClip) ? ".wav" : typeof(Texture).IsAssignableFrom(systemTypeInstance) ? ".png" : null;
-			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ext);
-			if (ext == null || !File.Exists(file)) return null;
+			string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
+			string file = ext == null ? null : Directory.EnumerateFiles(dir, "*" + ext, SearchOption.AllDirectories)
+				.FirstOrDefault(f => string.Equals(Path.GetRelativePath(dir, f), path + ext, StringComparison.OrdinalIgnoreCase));
+			if (file == null) return null;
 			if (cache.TryGetValue(file, out var o)) return o;
 			string name = Path.GetFileName(path);
 			if (ext == ".png") o = new Texture2D { name = name };

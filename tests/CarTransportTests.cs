@@ -102,6 +102,7 @@ public class CarTransportTests : SceneTest
 		Assert.False(carButtons.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("park"));
 		Engine.Frame(16);
+		Assert.False(carButtons.activeSelf);
 		Assert.False(flow.park_car1.activeSelf);
 		Assert.True(flow.car_in_trailer.activeSelf);
 		Assert.True(flow.Truck.GetComponent<CanControlScript>().enabled);

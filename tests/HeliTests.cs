@@ -190,6 +190,24 @@ public class HeliTests : SceneTest
 	}
 
 	[Fact]
+	public void TheStageIsLostWhenItsSixtySecondsRunOutBeforeTheLandingPointIsReached()
+	{
+		var pause = Load(1).GetComponent<Pause>();
+		Engine.Frame(2990);
+		Assert.Contains("0", Engine.Shown);
+		Assert.False(pause.GameOverDialog.activeSelf);
+		Engine.Frame(10);
+		Assert.True(pause.GameOverDialog.activeSelf);
+		Assert.True(gameplay_manager.gameover_bool);
+
+		pause = Load(1).GetComponent<Pause>();
+		Engine.Frame(2950);
+		Reach();
+		Assert.True(Pause.MissionComplete);
+		Assert.False(pause.GameOverDialog.activeSelf);
+	}
+
+	[Fact]
 	public void TheTimerCountsDownUntilTheFirstLandingPointAndLevelsScriptPlacesTheGoal()
 	{
 		var control = Load(1);

@@ -19,6 +19,7 @@ public class HuntTests : SceneTest
 			Scenes.Child(route, "End", new Vector3(4, 0, 4));
 			hunt.runPointsLeft = hunt.runPointsRight = new[] { route.transform };
 			new GameObject("Gun").AddComponent<Gun>();
+			new GameObject("GamePlay").AddComponent<GamePlayScript>();
 		});
 		Engine.LoadLevel(10);
 		return hunt;
@@ -41,7 +42,7 @@ public class HuntTests : SceneTest
 	}
 
 	[Fact]
-	public void NothingSpawnsBeforeTheGunIsReadyAndTheHuntEndsAtZero()
+	public void NothingSpawnsBeforeTheGunIsReadyAndTheHuntEndsAtZeroAndAgainInTheNextHunt()
 	{
 		var hunt = Hunt(1);
 		var gun = GameObject.Find("Gun");
@@ -57,6 +58,13 @@ public class HuntTests : SceneTest
 		Assert.True(GamePlayScript.gameOver);
 		Assert.Equal(0, hunt.levelTime);
 		Assert.DoesNotContain("0", Engine.Shown);
+
+		hunt = Hunt(2);
+		Engine.Frame();
+		Assert.Contains("1", Engine.Shown);
+		Engine.Frame(100);
+		Assert.True(GamePlayScript.gameOver);
+		Assert.Equal(0, hunt.levelTime);
 	}
 
 	static LoadingScreenScript Loading(int scene)

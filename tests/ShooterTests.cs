@@ -78,6 +78,7 @@ public class ShooterTests : SceneTest
 		OpenMenu();
 		Click(0.8575f, 0.4935f, 0.14f, 0.06f);
 		Engine.Frame(61);
+		Assert.Contains("[bg]", Engine.Shown);
 		Assert.Contains("PLAYER PROFILE", Engine.Shown);
 		Assert.Equal(new[] { "1", "2", "5" }, Engine.Shown.SkipWhile(s => s != "0").Skip(1).Take(3));
 		// Three stars in each row; the top row redraws the lower ones at each threshold.

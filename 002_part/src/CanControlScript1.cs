@@ -8,5 +8,7 @@ public class CanControlScript1 : CanControlScript {
 
 	public void buttonss () {
 		check_buttons_false();
+		// The controls go off with the buttons, or their OnGUI would show them again.
+		enabled = false;
 	}
 }

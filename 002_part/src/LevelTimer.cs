@@ -26,6 +26,11 @@ public class LevelTimer : MonoBehaviour
 		if(LandingPoint.reachedFirstLP == false)
 		{
 			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				timer = 0;
+				pause.GameOver();
+			}
 		}
 	}
 	
@@ -34,8 +39,7 @@ public class LevelTimer : MonoBehaviour
 		if (Pause.p == false && LandingPoint.reachedFirstLP == false)
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.75f);
-			// Floor of the remaining time; the value can go below zero since the countdown is
-			// never clamped.
+			// Floor of the remaining time; the countdown stops at zero, where the game is over.
 			GUI.Label (new Rect (Screen.width*0.37f, Screen.height*0.025f, Screen.width*0.25f, Screen.height*0.25f), "" + Mathf.FloorToInt(timer), timerText);
 		}
 	}
