@@ -173,9 +173,10 @@ public class ShooterTests : SceneTest
 		Assert.Equal(0, FireButton.killed);
 		Assert.Equal(2, gui.Enemies.GetComponentsInChildren<CapsuleCollider>().Length);
 
-		FireButton.Pause = true;
+		Key(KeyCode.Escape);
 		ShootAt(Enemy1);
 		Assert.Equal(1, FireButton.Bullets_Counter);
+		Assert.Equal(0, FireButton.killed);
 		Assert.Equal(2, gui.Enemies.GetComponentsInChildren<CapsuleCollider>().Length);
 	}
 

@@ -21,7 +21,8 @@ public class FireButton : MonoBehaviour {
 	}
 
 	void Update () {
-		if (Pause || MAX_HEALTH <= 0)
+		// Only in live play: the pause and game-over menus, Escape's included, clear gameplaygui.
+		if (Pause || MAX_HEALTH <= 0 || !gameplayGUI.gameplaygui)
 			return;
 		foreach (Touch tap in Input.touches)
 			if (tap.phase == TouchPhase.Began && guiTexture.HitTest(tap.position))
