@@ -34,8 +34,12 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void LevelsThirteenToFifteenShowTheirOwnObjectives()
+	public void LevelsFourNineAndThirteenToFifteenShowTheirOwnObjectives()
 	{
+		LoadLevel(4, 3);
+		Assert.Contains("[obj4]", Engine.Shown);
+		LoadLevel(9, 3);
+		Assert.Contains("[obj9]", Engine.Shown);
 		LoadLevel(13);
 		Assert.Contains("[obj13]", Engine.Shown);
 		LoadLevel(15);

@@ -263,7 +263,7 @@ public class CanControlScript : MonoBehaviour
             }
             truckHealthTexColor = new Color(1f,truckHealthVal,truckHealthVal,0.5f);
         }
-        if(CurrentSpeed <= TopSpeed && CurrentSpeed >= -10f && !rearSmoke.emit && carON) {
+        if(CurrentSpeed <= TopSpeed && CurrentSpeed >= -10f && carON) {
             rearSmoke.emit = true;
         } else if(rearSmoke.emit) {
             rearSmoke.emit = false;

@@ -145,6 +145,7 @@ public class gameplay_manager : MonoBehaviour {
 			// Levels 4 and 9 each turn the other's prefab off. Without this, both could be active
 			// in the scene together.
 			level9_prefab.SetActive(false);
+			mission_objective = true;
 
 			if(GoogleAnalyticsV3.instance)
 			{
@@ -195,6 +196,7 @@ public class gameplay_manager : MonoBehaviour {
 		{
 			level9_prefab.SetActive(true);
 			level4_prefab.SetActive(false);
+			mission_objective = true;
 
 			if(GoogleAnalyticsV3.instance)
 			{
@@ -504,6 +506,8 @@ public class gameplay_manager : MonoBehaviour {
 
 			if(GUI.Button(new Rect(Screen.width*0.37f,Screen.height*0.85f, Screen.width*(0.22f),Screen.height*(0.15f)),string.Empty,gameplay_skin.customStyles[4]) ||Input.GetKey(KeyCode.M)) {
 				print("mainmenu");
+				PlayerPrefs.SetInt("resume_button",1);
+				pause_bool = false;
 				loading_bool =true;
 				Time.timeScale  = 1;
 				PlayerPrefs.SetInt("restart_button1",1);
@@ -713,7 +717,7 @@ public class gameplay_manager : MonoBehaviour {
 			}
 			else
 			{
-				if(GUI.Button(new Rect(Screen.width*0.60f,Screen.height*0.85f, Screen.width*(0.22f),Screen.height*(0.15f)),string.Empty,gameplay_skin.customStyles[10] ) || Input.GetKey(KeyCode.N)) {
+				if(GUI.Button(new Rect(Screen.width*0.60f,Screen.height*0.85f, Screen.width*(0.22f),Screen.height*(0.15f)),string.Empty,gameplay_skin.customStyles[10] ) || Input.GetKeyDown(KeyCode.N)) {
 					Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
 				}
 			}
