@@ -206,6 +206,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Pending(this, methodName, Engine.time + time, -1));
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Pending(this, methodName, Engine.time + time, repeatRate));
+		public bool IsInvoking(string methodName) => Engine.invokes.Any(p => p.target == this && p.method == methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 }

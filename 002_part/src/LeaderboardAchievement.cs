@@ -121,9 +121,11 @@ public class LeaderboardAchievement : MonoBehaviour
 				if (mainScreen && GUI.Button (new Rect(Screen.width*0.025f, Screen.height*0.8f,Screen.width*0.05f,Screen.width*0.05f), string.Empty, achievementButton)) {
 						if (!Social.localUser.authenticated) {
 							Social.localUser.Authenticate (delegate(bool success) {
+								if (success)
+									Social.ShowAchievementsUI ();
 							});
-						}
-						Social.ShowAchievementsUI ();
+						} else
+							Social.ShowAchievementsUI ();
 
 				}
 
@@ -136,9 +138,11 @@ public class LeaderboardAchievement : MonoBehaviour
 				if (mainScreen && GUI.Button (new Rect(Screen.width*0.025f, Screen.height*0.7f,Screen.width*0.05f,Screen.width*0.05f), string.Empty, leaderBoardButton)) {
 						if (!Social.localUser.authenticated) {
 							Social.localUser.Authenticate (delegate(bool success) {
+								if (success)
+									Social.ShowLeaderboardUI ();
 							});
-						}
-						Social.ShowLeaderboardUI ();
+						} else
+							Social.ShowLeaderboardUI ();
 				}
 		}
 }

@@ -122,10 +122,9 @@ public class enemy_trigger : MonoBehaviour {
     {
 
 
-        // Because && binds tighter than ||, allow_attack_bool gates only the K key, so a mouse
-        // press on the button starts an attack even during the block.
-        if (Input.GetMouseButton(0) && fire_button_tex.HitTest(Input.mousePosition) 
-            || Input.GetKey(KeyCode.K) && allow_attack_bool)
+        // allow_attack_bool gates both the mouse press on the button and the K key.
+        if ((Input.GetMouseButton(0) && fire_button_tex.HitTest(Input.mousePosition) 
+            || Input.GetKey(KeyCode.K)) && allow_attack_bool)
         {
             fire_button = true;
             // Blocks further attacks right away; disable lifts the block 1.5 seconds later.

@@ -30,9 +30,10 @@ public class materialss : MonoBehaviour
         {
             gameObject.renderer.material.color = Color.green;
 
-            // Each poll while the key is 1 queues another reset, so the key returns to 0 about 4
-            // seconds after it is first set.
-            Invoke("again_red", 4f);
+            // One reset is queued at a time, so the key returns to 0 about 4 seconds after it is
+            // first set.
+            if(!IsInvoking("again_red"))
+                Invoke("again_red", 4f);
 
 
         }
