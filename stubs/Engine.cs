@@ -35,7 +35,7 @@ namespace UnityEngine
 		/// <summary>Registers the method that builds the scene of a build index.</summary>
 		public static void AddScene(int index, string name, Action build) => scenes[index] = (name, build);
 
-		/// <summary>Screen size, read by the scripts' field initialisers: set it before a scene is built.</summary>
+		/// <summary>Screen size, read by the scripts as they start: set it before a scene is built.</summary>
 		public static void SetScreen(int width, int height) { screenWidth = width; screenHeight = height; }
 
 		/// <summary>An empty scene, no scenes registered, cleared input, GUI record, PlayerPrefs and time.</summary>

@@ -39,6 +39,15 @@ namespace UnityEngine
 		public static void EndGroup() { }
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>OnGUI runs once a frame here, as the repaint event.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUIUtility
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) => GUI.matrix = new Matrix4x4 { rotation = GUI.matrix.rotation + angle, pivot = pivotPoint };

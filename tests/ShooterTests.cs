@@ -86,7 +86,9 @@ public class ShooterTests : SceneTest
 
 		Click(0.88f, 0.03f, 0.03f, 0.106f);
 		Assert.Contains("[loader]", Engine.Shown);
-		Engine.Frame(295);
+		Key(KeyCode.Escape);
+		Assert.DoesNotContain("[exit]", Engine.Shown);
+		Engine.Frame(294);
 		Assert.Equal(1, Application.loadedLevel);
 		Engine.Frame(10);
 		Assert.Equal(2, Application.loadedLevel);
@@ -115,14 +117,17 @@ public class ShooterTests : SceneTest
 		Engine.Frame();
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal(0, AudioListener.volume);
-		Click(0.37f, 0.535f, 0.25f, 0.07f);
-		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Click(0.37f, 0.45f, 0.25f, 0.07f);
 		Engine.Frame();
 		Assert.Equal(1, AudioListener.volume);
+		Click(0.37f, 0.535f, 0.25f, 0.07f);
+		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 
+		Click(0.37f, 0.62f, 0.25f, 0.07f);
+		Click(0.8575f, 0.4935f, 0.14f, 0.06f);
 		Key(KeyCode.Escape);
 		Assert.Contains("[exit]", Engine.Shown);
+		Assert.DoesNotContain("[bg]", Engine.Shown);
 		Click(0.37f, 0.45f, 0.25f, 0.07f);
 		Assert.Contains("Quit", Engine.Asked);
 	}
@@ -219,7 +224,9 @@ public class ShooterTests : SceneTest
 	[Fact]
 	public void PauseStopsThePlayTimeAndOffersResumeAndMenu()
 	{
+		PlayerPrefs.SetString("SoundOn", "False");
 		Play(5);
+		Assert.Equal(0, AudioListener.volume);
 		Engine.Frame(50);
 		Key(KeyCode.Escape);
 		float played = gameplayGUI.timer_game;
@@ -233,6 +240,7 @@ public class ShooterTests : SceneTest
 		Engine.Frame();
 		Assert.DoesNotContain("[pause]", Engine.Shown);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
 
 		FireButton.killed = 7;
 		FireButton.Pause = true;

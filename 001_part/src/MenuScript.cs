@@ -12,11 +12,11 @@ public class menuScript : MonoBehaviour {
 	public Texture helpscreen;
 
 	/// <summary>
-	/// Read once when the component is created, so rects built from SW and SH don't follow later
-	/// changes of resolution or orientation.
+	/// Read once in Start (Unity forbids the Screen API while a component is constructed), so
+	/// rects built from SW and SH don't follow later changes of resolution or orientation.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	
 	public GUISkin myskin;
 	bool escape = false;
@@ -67,6 +67,8 @@ public class menuScript : MonoBehaviour {
 	public Texture levels_bg;
 
 	void Start(){
+		SW = Screen.width;
+		SH = Screen.height;
 		mov = -0.3f;
 		profile_bool = false;
 		calling_bool = false;
@@ -127,16 +129,17 @@ public class menuScript : MonoBehaviour {
 		else
 			profile_bool=false;
 
-		// Escape latches; only the second button of the exit dialog clears it.
-		if( Input.GetKey(KeyCode.Escape))
+		// Escape latches; only the second button of the exit dialog clears it. Once a loading
+		// screen has started (boxbool1), the level loads and Escape is not taken.
+		if( Input.GetKey(KeyCode.Escape) && !boxbool1)
 			escape=true;
 
 		// AudioListener.volume scales every sound in the scene, and this reapplies it from MusicOn
-		// on every frame.
+		// and SoundOn on every frame: either one off mutes.
 		if(PlayerPrefs.GetString("MusicOn")=="True")
 			AudioListener.volume=1;
 		
-		if(PlayerPrefs.GetString("MusicOn")=="False")
+		if(PlayerPrefs.GetString("MusicOn")=="False" || PlayerPrefs.GetString("SoundOn")=="False")
 			AudioListener.volume=0;
 	}
 	
@@ -158,12 +161,13 @@ public class menuScript : MonoBehaviour {
 			}
 		}
 
-		// Drawn after help, and forcing help and settings off, the exit dialog takes over whatever
-		// screen was open.
+		// Drawn after help, and forcing help, settings and the level screen off, the exit dialog
+		// takes over whatever screen was open.
 		if(escape==true){
 
 			displaysettings=false;
 			help=false;
+			play=false;
 				menuOn=false;
 				GUI.DrawTexture (new Rect(SW*0.24f,SH*0.225f,SW*0.525f,SH*0.66f), exit);
 				if (GUI.Button (new Rect (SW*0.37f,SH*0.45f,SW*0.25f,SH*0.07f), "",myskin.customStyles[14])==true ){
@@ -431,17 +435,18 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool){
 
-			// OnGUI runs once per GUI event, often several times a frame. So deltaTime is added
-			// per event and the 6 second threshold can arrive in less real time. Counter and both
-			// rotation angles also advance per event.
-			time+=Time.deltaTime;
+			// OnGUI runs once per GUI event, often several times a frame, so time and Counter
+			// advance only in the repaint event, once a frame. Both rotation angles advance per
+			// event.
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 
 			// Counter rises on every tenth frame and the bar is Counter * 50 pixels wide, so its
 			// length depends on frame rate. At 60 fps, 6 s is 360 frames, 36 ticks, 1800 px. At 30
 			// fps it is 900 px.
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -456,12 +461,13 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool1){
 
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -474,12 +480,13 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool2){
 
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -492,12 +499,13 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool3){
 			
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 			
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -510,12 +518,13 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool4){
 			
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 			
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -528,12 +537,13 @@ public class menuScript : MonoBehaviour {
 
 		if(loading_bool5){
 			
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			boxbool1=true;
 			
 			GUI.DrawTexture(new Rect(SW*0, SH * 0, SW , SH),LoadingTexture);
 			
-			if(Time.frameCount % 10 == 0){
+			if(Time.frameCount % 10 == 0 && Event.current.type==EventType.Repaint){
 				Counter++;
 			}
 			
@@ -547,10 +557,12 @@ public class menuScript : MonoBehaviour {
 		if(boxbool1){
 			GUI.BeginGroup(new Rect (0,0,Screen.width,Screen.height));
 			rotationAngle+=5;
+			Matrix4x4 tMatrix=GUI.matrix;
 			// Pivot and rect are both scaled by width. The square is 0.02 * SW wide and centred at
 			// (0.85 * SW, 0.05 * SW), so it spins about its own centre.
 			GUIUtility.RotateAroundPivot(rotationAngle, new Vector2(Screen.width*0.85f,Screen.width*0.05f));
 			GUI.DrawTexture (new Rect((SW*0.85f)-SW*0.01f,((SW*0.05f))-(SW*0.01f),SW*0.02f,SW*0.02f),box);
+			GUI.matrix=tMatrix;
 			GUI.EndGroup();
 
 			boxbool2=true;
@@ -562,8 +574,10 @@ public class menuScript : MonoBehaviour {
 		if(boxbool2){
 			GUI.BeginGroup(new Rect (0,0,Screen.width,Screen.height));
 			rotationAngle2+=10;
+			Matrix4x4 tMatrix=GUI.matrix;
 			GUIUtility.RotateAroundPivot(-rotationAngle2, new Vector2(Screen.width*0.85f,Screen.width*0.05f));
 			GUI.DrawTexture (new Rect((SW*0.85f)-SW*0.01f,((SW*0.05f))-(SW*0.01f),SW*0.02f,SW*0.02f),box);
+			GUI.matrix=tMatrix;
 			GUI.EndGroup();
 
 		}

@@ -66,15 +66,12 @@ public class gameplayGUI : MonoBehaviour
 	
 	public PlayerRelativeControl Player_relative;
 	
-	public gameplayGUI()
-	{
-		// Screen size is read once; every GUI rect in this class scales from SW and SH.
-		SW = Screen.width;
-		SH = Screen.height;
-	}
-	
 	public virtual	void	  Start()
 	{
+			// Screen size is read once, here and not in a constructor, where Unity forbids it;
+			// every GUI rect in this class scales from SW and SH.
+			SW = Screen.width;
+			SH = Screen.height;
 
 			// Invoked by name, so renaming DeactivateCameraAnimation breaks this call without a
 			// compile error.
@@ -114,7 +111,7 @@ public class gameplayGUI : MonoBehaviour
 		if(PlayerPrefs.GetString("SoundOn")=="True")
 			AudioListener.volume = 1;
 		else
-			AudioListener.volume = 1;
+			AudioListener.volume = 0;
 		
 		time = 0;
 		// FireButton.MAX_HEALTH is static and keeps its value across a reload, so it is reset
@@ -229,11 +226,12 @@ public class gameplayGUI : MonoBehaviour
 			
 			PlayerPrefs.SetString("Level2Cleared","True");
 			boxbool1 = true;
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			FireButtongameobject.SetActive(false);
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
-			if(Time.frameCount%10==0)
+			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
 			this.Counter++;
 			// The bar grows 50 pixels each time Counter steps, which happens on every tenth frame;
 			// after 20 steps it is 1000 pixels wide.
@@ -276,11 +274,12 @@ public class gameplayGUI : MonoBehaviour
 			
 			PlayerPrefs.SetString("Level3Cleared","True");
 			boxbool1 = true;
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			FireButtongameobject.SetActive(false);
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
-			if(Time.frameCount%10==0)
+			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
 			this.Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
@@ -320,11 +319,12 @@ public class gameplayGUI : MonoBehaviour
 			
 			PlayerPrefs.SetString("Level4Cleared","True");
 			boxbool1 = true;
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			FireButtongameobject.SetActive(false);
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
-			if(Time.frameCount%10==0)
+			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
 			this.Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
@@ -363,11 +363,12 @@ public class gameplayGUI : MonoBehaviour
 			
 			PlayerPrefs.SetString("Level5Cleared","True");
 			boxbool1 = true;
-			time+=Time.deltaTime;
+			if(Event.current.type==EventType.Repaint)
+				time+=Time.deltaTime;
 			FireButtongameobject.SetActive(false);
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
-			if(Time.frameCount%10==0)
+			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
 			this.Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
@@ -432,11 +433,13 @@ public class gameplayGUI : MonoBehaviour
 
             rotationAngle += 5;
 
+			Matrix4x4 tMatrix=GUI.matrix;
 			GUIUtility.RotateAroundPivot(rotationAngle, new Vector2(Screen.width * 0.85f, Screen.width * 0.05f));
 		    // The square is sized and placed from screen width on both axes so it stays square;
 		    // its centre is SW*0.85, SW*0.05, the same point as the pivot above, so it spins in
 		    // place. E.g. on a 1000-pixel-wide screen, a 20-pixel box centred at 850, 50.
 		    GUI.DrawTexture(new Rect(SW * 0.85f - SW * 0.01f, SW * 0.05f - SW * 0.01f, SW * 0.02f, SW * 0.02f), box);
+			GUI.matrix=tMatrix;
 			GUI.EndGroup();
 	
 			boxbool2=true;
@@ -449,8 +452,10 @@ public class gameplayGUI : MonoBehaviour
 			 GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
 
             rotationAngle2 += 10;
+			Matrix4x4 tMatrix=GUI.matrix;
             GUIUtility.RotateAroundPivot(-rotationAngle2, new Vector2(Screen.width * 0.85f, Screen.width * 0.05f));
 		    GUI.DrawTexture(new Rect(SW * 0.85f - SW * 0.01f, SW * 0.05f - SW * 0.01f, SW * 0.02f, SW * 0.02f), box);
+			GUI.matrix=tMatrix;
 			
 			
 			GUI.EndGroup();
@@ -541,7 +546,7 @@ public class gameplayGUI : MonoBehaviour
 			        AudioListener.volume = 1;
 		        }
 		       else
-			       AudioListener.volume = 1;
+			       AudioListener.volume = 0;
  		      
   	            FireButton.Pause = false;		
    		        escape = false;
@@ -576,7 +581,7 @@ public class gameplayGUI : MonoBehaviour
                 if( PlayerPrefs.GetFloat("Timer_Game") > PlayerPrefs.GetFloat("Max_Time") )
                 {
                     print("current time is greater than the previous");
-                    PlayerPrefs.SetFloat("Max_Time", PlayerPrefs.GetFloat("Total_Timer") + PlayerPrefs.GetFloat("Timer_Game"));
+                    PlayerPrefs.SetFloat("Max_Time", PlayerPrefs.GetFloat("Timer_Game"));
                 }
 
                 PlayerPrefs.Save();
@@ -610,11 +615,12 @@ public class gameplayGUI : MonoBehaviour
 	public virtual void Level2Loading()
 	{
 		 boxbool1 = true;
-		 time+=Time.deltaTime;
+		 if(Event.current.type==EventType.Repaint)
+		 	time+=Time.deltaTime;
 		 FireButtongameobject.SetActive(false);
 		
 		 GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
-		 if(Time.frameCount%10==0)
+		 if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
 		 this.Counter++;
 		 GUI.DrawTexture(new Rect(SW*0,SH*0.9f,SW*0+Counter*50,SH*0.05f),Loader);
 		
