@@ -16,8 +16,8 @@ public class ArrowDirection : MonoBehaviour
         // player, and 1 to 3 only turn it in place.
         PlayerPrefs.SetInt("camera_forward", 0);
         PlayerPrefs.SetInt("Counter_arrow", 0);
-        this.rotationSpeed = 3f;
-        this.length_bool = true;
+        rotationSpeed = 3f;
+        length_bool = true;
     }
 
     private void Update()
@@ -31,19 +31,19 @@ public class ArrowDirection : MonoBehaviour
             {
                 // The blend factor is a per-frame fraction. At speed 3 and 60 fps it moves 5% of
                 // the remaining angle each frame.
-                base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(this.target[1].position - base.transform.position), this.rotationSpeed * Time.deltaTime);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target[1].position - transform.position), rotationSpeed * Time.deltaTime);
             }
             else
             {
                 if (arrowCounter == 2)
                 {
-                    base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(this.target[2].position - base.transform.position), this.rotationSpeed * Time.deltaTime);
+                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target[2].position - transform.position), rotationSpeed * Time.deltaTime);
                 }
                 else
                 {
                     if (arrowCounter == 3)
                     {
-                        base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(this.target[3].position - base.transform.position), this.rotationSpeed * Time.deltaTime);
+                        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target[3].position - transform.position), rotationSpeed * Time.deltaTime);
                     }
                 }
             }
@@ -52,42 +52,42 @@ public class ArrowDirection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("loadlevel") == 1 || PlayerPrefs.GetInt("loadlevel") == 10)
             {
-                MonoBehaviour.print("dino level 1");
-                base.transform.position = new Vector3(this.player[0].transform.position.x + 2f, this.player[0].transform.position.y + 5f, this.player[0].transform.position.z + 3f);
+                print("dino level 1");
+                transform.position = new Vector3(player[0].transform.position.x + 2f, player[0].transform.position.y + 5f, player[0].transform.position.z + 3f);
             }
             else
             {
                 if (PlayerPrefs.GetInt("loadlevel") == 2 || PlayerPrefs.GetInt("loadlevel") == 4 || PlayerPrefs.GetInt("loadlevel") == 7 || PlayerPrefs.GetInt("loadlevel") == 9)
                 {
-                    MonoBehaviour.print("truck level");
+                    print("truck level");
                     // A value of 0, set in Start, uses the overhead offset.
                     if (PlayerPrefs.GetInt("camera_forward") == 0)
                     {
-                        base.transform.position = new Vector3(this.player[0].transform.position.x + 2f, this.player[0].transform.position.y + 10f, this.player[0].transform.position.z);
+                        transform.position = new Vector3(player[0].transform.position.x + 2f, player[0].transform.position.y + 10f, player[0].transform.position.z);
                     }
                     else
                     {
-                        base.transform.position = new Vector3(this.player[0].transform.position.x, this.player[0].transform.position.y + 4f, this.player[0].transform.position.z + 15f);
+                        transform.position = new Vector3(player[0].transform.position.x, player[0].transform.position.y + 4f, player[0].transform.position.z + 15f);
                     }
                 }
                 else
                 {
                     if (PlayerPrefs.GetInt("loadlevel") == 5)
                     {
-                        base.transform.position = new Vector3(this.player[0].transform.position.x, this.player[0].transform.position.y + 4f, this.player[0].transform.position.z - 3f);
+                        transform.position = new Vector3(player[0].transform.position.x, player[0].transform.position.y + 4f, player[0].transform.position.z - 3f);
                     }
                     else
                     {
                         if (PlayerPrefs.GetInt("loadlevel") == 6)
                         {
-                            base.transform.position = new Vector3(this.player[0].transform.position.x + 4f, this.player[0].transform.position.y + 4f, this.player[0].transform.position.z + 3f);
+                            transform.position = new Vector3(player[0].transform.position.x + 4f, player[0].transform.position.y + 4f, player[0].transform.position.z + 3f);
                         }
                         else
                         {
                             if (PlayerPrefs.GetInt("loadlevel") == 3)
                             {
                                 // Level 3 never repositions the arrow and only turns it faster.
-                                this.rotationSpeed = 6f;
+                                rotationSpeed = 6f;
                             }
                             else
                             {
@@ -103,7 +103,7 @@ public class ArrowDirection : MonoBehaviour
                 }
             }
             // target[0] is required on every level while the stage is 0.
-            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(this.target[0].position - base.transform.position), this.rotationSpeed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target[0].position - transform.position), rotationSpeed * Time.deltaTime);
         }
     }
 }

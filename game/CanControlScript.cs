@@ -914,7 +914,7 @@ public class CanControlScript : MonoBehaviour
 
             GUI.color =new Color(1,1,1,val1);
 
-            GUI.DrawTexture(new Rect(Screen.width*0.55f,Screen.height*0.8f,Screen.width*0.15f,Screen.height*0.2f),(Texture)circle);
+            GUI.DrawTexture(new Rect(Screen.width*0.55f,Screen.height*0.8f,Screen.width*0.15f,Screen.height*0.2f),circle);
             GUI.Label(new Rect(Screen.width*0.6f,Screen.height*0.2f,Screen.width*0.3f,Screen.height*0.3f), "Start Your Truck" ,textStyle);
             }
         }
@@ -924,11 +924,11 @@ public class CanControlScript : MonoBehaviour
                 GUI.color = truckHealthTexColor;
                 // The health bar spans up to 37% of screen width. At 0.55 it is 0.2035 of the
                 // width.
-                GUI.DrawTexture(new Rect(Screen.width*0.32f,Screen.height*0.0175f,Screen.width*0.37f*truckHealthTexWidth,Screen.height*0.038f),(Texture)truckHealthTex);
+                GUI.DrawTexture(new Rect(Screen.width*0.32f,Screen.height*0.0175f,Screen.width*0.37f*truckHealthTexWidth,Screen.height*0.038f),truckHealthTex);
                 GUI.color = normalColor;
                 // The handle sits at 0.375 of screen height in forward (gearVal 1) and drops to
                 // 0.45 in reverse (gearVal 0).
-                GUI.DrawTexture(new Rect(Screen.width*0.907f,Screen.height*0.450f-Screen.height*0.075f*gearVal,Screen.width*0.0375f,Screen.height*0.075f),(Texture)gearHandleTex);
+                GUI.DrawTexture(new Rect(Screen.width*0.907f,Screen.height*0.450f-Screen.height*0.075f*gearVal,Screen.width*0.0375f,Screen.height*0.075f),gearHandleTex);
             }
         }
 

@@ -15,31 +15,31 @@ public class UIViewport : MonoBehaviour
 
     private void Start()
     {
-        this.mCam = base.camera;
-        if (this.sourceCamera == null)
+        mCam = camera;
+        if (sourceCamera == null)
         {
-            this.sourceCamera = Camera.main;
+            sourceCamera = Camera.main;
         }
     }
 
     private void LateUpdate()
     {
-        if (this.topLeft != null && this.bottomRight != null)
+        if (topLeft != null && bottomRight != null)
         {
-            Vector3 vector = this.sourceCamera.WorldToScreenPoint(this.topLeft.position);
-            Vector3 vector2 = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
+            Vector3 topLeftPos = sourceCamera.WorldToScreenPoint(topLeft.position);
+            Vector3 bottomRightPos = sourceCamera.WorldToScreenPoint(bottomRight.position);
             // Screen y grows upward, so bottomRight gives the bottom edge. For example, corners at
             // (100,500) and (300,300) on an 800x600 screen give x 0.125, y 0.5, w 0.25, h 0.33.
-            Rect rect = new Rect(vector.x / (float)Screen.width, vector2.y / (float)Screen.height, (vector2.x - vector.x) / (float)Screen.width, (vector.y - vector2.y) / (float)Screen.height);
+            Rect rect = new Rect(topLeftPos.x / Screen.width, bottomRightPos.y / Screen.height, (bottomRightPos.x - topLeftPos.x) / Screen.width, (topLeftPos.y - bottomRightPos.y) / Screen.height);
             // fullSize is the orthographic size when the region fills the screen height.
-            float num = this.fullSize * rect.height;
-            if (rect != this.mCam.rect)
+            float size = fullSize * rect.height;
+            if (rect != mCam.rect)
             {
-                this.mCam.rect = rect;
+                mCam.rect = rect;
             }
-            if (this.mCam.orthographicSize != num)
+            if (mCam.orthographicSize != size)
             {
-                this.mCam.orthographicSize = num;
+                mCam.orthographicSize = size;
             }
         }
     }

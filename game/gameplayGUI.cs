@@ -232,7 +232,7 @@ public class gameplayGUI : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
 			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
-			this.Counter++;
+			Counter++;
 			// The bar grows 50 pixels each time Counter steps, which happens on every tenth frame;
 			// after 20 steps it is 1000 pixels wide.
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
@@ -280,7 +280,7 @@ public class gameplayGUI : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
 			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
-			this.Counter++;
+			Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
 			
@@ -325,7 +325,7 @@ public class gameplayGUI : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
 			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
-			this.Counter++;
+			Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
 			
@@ -369,7 +369,7 @@ public class gameplayGUI : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
 			if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
-			this.Counter++;
+			Counter++;
 			GUI.DrawTexture(new Rect(SW*0,SH*0.975f,SW*0+Counter*50,SH*0.025f),Loader);
 			
 			
@@ -621,7 +621,7 @@ public class gameplayGUI : MonoBehaviour
 		
 		 GUI.DrawTexture(new Rect(SW*0,SH*0,SW,SH),LoadingTexture);
 		 if(Time.frameCount%10==0 && Event.current.type==EventType.Repaint)
-		 this.Counter++;
+		 Counter++;
 		 GUI.DrawTexture(new Rect(SW*0,SH*0.9f,SW*0+Counter*50,SH*0.05f),Loader);
 		
 		
