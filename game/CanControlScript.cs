@@ -77,7 +77,7 @@ public class CanControlScript : MonoBehaviour
     {
     	
         positive1 = false;
-        val1 = 1;
+        promptAlpha = 1;
 
         if (Application.loadedLevel == 8) {
             check_buttons_true ();
@@ -900,19 +900,19 @@ public class CanControlScript : MonoBehaviour
             // trick. OnGUI can run several times per frame, so the blink rate follows GUI event
             // count.
             if(positive1) {
-                val1 = Mathf.Lerp (val1, 1.2f, 0.02f);
-                if (val1 >= 1f) {
+                promptAlpha = Mathf.Lerp (promptAlpha, 1.2f, 0.02f);
+                if (promptAlpha >= 1f) {
                     positive1= false;
                 }
             }
             else {
-                val1 = Mathf.Lerp (val1, -0.2f,0.02f);
-                if (val1 <= 0f) {
+                promptAlpha = Mathf.Lerp (promptAlpha, -0.2f,0.02f);
+                if (promptAlpha <= 0f) {
                     positive1 = true;
                 }
             }
 
-            GUI.color =new Color(1,1,1,val1);
+            GUI.color =new Color(1,1,1,promptAlpha);
 
             GUI.DrawTexture(new Rect(Screen.width*0.55f,Screen.height*0.8f,Screen.width*0.15f,Screen.height*0.2f),circle);
             GUI.Label(new Rect(Screen.width*0.6f,Screen.height*0.2f,Screen.width*0.3f,Screen.height*0.3f), "Start Your Truck" ,textStyle);
@@ -969,7 +969,7 @@ public class CanControlScript : MonoBehaviour
         }
         
     }
-    private float val,val1,gearVal;
+    private float val,promptAlpha,gearVal;
     private int marks;
     private float initialWheelSteerAngleFL,initialWheelSteerAngleFR,truckHealthVal;
     private bool positive,positive1,truckHealthLerp;

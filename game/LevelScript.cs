@@ -10,7 +10,7 @@ public class LevelScript : MonoBehaviour
 	bool blackout;
 	bool done;
 	bool screenIsBlack;
-	float val;
+	float fadeAlpha;
 	public Transform heliPosition;
 	public Transform[] dummyTruckPosition = new Transform[6];
 	public Transform[] dummyTruckPosition2 = new Transform[6];
@@ -30,7 +30,7 @@ public class LevelScript : MonoBehaviour
 		blackout = false;
 		done = false;
 		screenIsBlack = false;
-		val = 0.0f;
+		fadeAlpha = 0.0f;
 		
 		// Runs after Awake has picked currentState and reverse, so the stage change sees the
 		// chosen stage.
@@ -103,10 +103,10 @@ public class LevelScript : MonoBehaviour
 		{
 			// Eases toward 1.2 rather than 1 so the value actually crosses 1 in finite time; with
 			// Lerp toward 1 it would only approach it.
-			val = Mathf.Lerp(val, 1.2f, Time.deltaTime);
-			if(val >= 1.0f)
+			fadeAlpha = Mathf.Lerp(fadeAlpha, 1.2f, Time.deltaTime);
+			if(fadeAlpha >= 1.0f)
 			{
-				val = 1.0f;
+				fadeAlpha = 1.0f;
 				screenIsBlack = true;
 			}
 		}
@@ -399,10 +399,10 @@ public class LevelScript : MonoBehaviour
 	
 	void OnGUI()
 	{
-		if(blackout == true && Pause.p == false)
+		if(blackout == true && Pause.paused == false)
 		{
-			// Alpha follows val, so the black texture fades in from clear to opaque.
-			GUI.color = new Color(1.0f, 1.0f, 1.0f, val);
+			// The black texture fades in from clear to opaque.
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, fadeAlpha);
 			GUI.DrawTexture(new Rect(0.0f, 0.0f, Screen.width, Screen.height), blackT);
 		}
 	}

@@ -36,7 +36,7 @@ public class LevelTimer : MonoBehaviour
 	
 	void OnGUI()
 	{
-		if (Pause.p == false && LandingPoint.reachedFirstLP == false)
+		if (Pause.paused == false && LandingPoint.reachedFirstLP == false)
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.75f);
 			// Floor of the remaining time; the countdown stops at zero, where the game is over.

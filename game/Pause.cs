@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives pause, game over and mission complete from one flag p; while p is true the pause icon is
-/// hidden and OnGUI polls the menu button flags in PlayerPrefs.
+/// Drives pause, game over and mission complete from one flag, paused; while it is true the pause
+/// icon is hidden and OnGUI polls the menu button flags in PlayerPrefs.
 /// </summary>
 public class Pause : MonoBehaviour
 {
 	
-	public static bool p;  //pause state
+	public static bool paused;  //pause state
 	bool Gameover;	//if player loses, Gameover = true 
 	public static bool MissionComplete;	// If player completes mission
 	public static bool missionCompleting;
@@ -43,7 +43,7 @@ public class Pause : MonoBehaviour
 
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Static flags outlive a scene load, so they are reset here on every start.
-		p = false;
+		paused = false;
 		Gameover = false;
 		MissionComplete = false;
 		missionCompleting = false;
@@ -78,11 +78,11 @@ public class Pause : MonoBehaviour
 		// Pause state on Mobile Devices (Android)
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if (p)
+			if (paused)
 			{
 				unpause();
 			}
-			else if(!p)
+			else if(!paused)
 			{
 				pause();
 			}
@@ -96,7 +96,7 @@ public class Pause : MonoBehaviour
 				// Toggles only when the finger lifts, so one tap toggles once instead of every
 				// frame it is held.
 				if(touch.phase==TouchPhase.Ended) {
-					if(!p)
+					if(!paused)
 					{
 						pause();
 					}
@@ -123,7 +123,7 @@ public class Pause : MonoBehaviour
 		// it.
 		if(!Gameover && !MissionComplete){
 			Time.timeScale = 0;
-			p = true;
+			paused = true;
 			GameObject player = GameObject.FindGameObjectWithTag("Player");
 			if(player)
 			{
@@ -165,7 +165,7 @@ public class Pause : MonoBehaviour
 			
 			AudioListener.pause = false;
 			
-			p = false;	
+			paused = false;	
 			PauseMenu.SetActive(false);
 			if(LevelControl.currentState!=3)
 			{
@@ -227,15 +227,15 @@ public class Pause : MonoBehaviour
 				
 			}
 			bgBars.SetActive(false);
-			// Setting p makes OnGUI show the game-over branch and hides the pause icon.
-			p = true;
+			// Setting paused makes OnGUI show the game-over branch and hides the pause icon.
+			paused = true;
 		}
 	}
 
 	public void Missioncomplete()
 	{
 		// Only while not paused and not lost, so completion cannot fire twice or over a loss.
-		if(!p && !Gameover){
+		if(!paused && !Gameover){
 			Time.timeScale = 0;
 			MissionCompdialog.SetActive(true);
 			MissionComplete = true;
@@ -265,17 +265,17 @@ public class Pause : MonoBehaviour
 				}
 			}
 			bgBars.SetActive(false);
-			p = true;
+			paused = true;
 		}
 	}
 
 	void OnGUI()
 	{
 
-		if(p){
+		if(paused){
 			if(MissionComplete){
 				// OnGUI runs several times a frame, so these flag checks and the print calls
-				// repeat until a button handler clears p.
+				// repeat until a button handler clears paused.
 				gameplay_manager.level_clear_bool = true;
 
 				// Level 8 offers no next button, so only restart and menu are handled there.

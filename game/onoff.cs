@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class onoff : MonoBehaviour {
 
-    bool yes;
+    bool visible;
 	// Use this for initialization
 	void Start () {
-        yes = true;
+        visible = true;
         // While the object is inactive, its Invoke calls keep running, so it is switched on again
         // the next second.
         InvokeRepeating("ONOO", 1f, 1f);
@@ -17,8 +17,8 @@ public class onoff : MonoBehaviour {
 
     void ONOO()
     {
-        yes = !yes;
-        if (yes)
+        visible = !visible;
+        if (visible)
         {
             gameObject.SetActive(true);
         }

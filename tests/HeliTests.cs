@@ -131,7 +131,7 @@ public class HeliTests : SceneTest
 		var pause = control.GetComponent<Pause>();
 		Assert.Contains("[PAUSE@]", Engine.Shown);
 		Key(KeyCode.Escape);
-		Assert.True(Pause.p);
+		Assert.True(Pause.paused);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(pause.PauseMenu.activeSelf);
 		Assert.False(control.heli.GetComponent<RadarSystem>().enabled);
@@ -140,14 +140,14 @@ public class HeliTests : SceneTest
 		Assert.DoesNotContain("[PAUSE@]", Engine.Shown);
 
 		Key(KeyCode.Escape);
-		Assert.False(Pause.p);
+		Assert.False(Pause.paused);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(pause.PauseMenu.activeSelf);
 		Assert.True(control.heli.GetComponent<HeliController>().enabled);
 
 		Engine.Touches(new Touch(0, new Vector2(W * 0.75f, H - H * 0.025f - W * 0.05f), TouchPhase.Ended));
 		Engine.Frame();
-		Assert.True(Pause.p);
+		Assert.True(Pause.paused);
 	}
 
 	[Fact]
@@ -158,7 +158,7 @@ public class HeliTests : SceneTest
 		pause.pause();
 		PlayerPrefs.SetInt("menu_button", 1);
 		Engine.Frame();
-		Assert.False(Pause.p);
+		Assert.False(Pause.paused);
 		Assert.Equal("TRUE", PlayerPrefs.GetString("RateUs"));
 
 		PlayerPrefs.SetInt("menu_button", 0);
@@ -167,7 +167,7 @@ public class HeliTests : SceneTest
 		Assert.True(gameplay_manager.gameover_bool);
 		PlayerPrefs.SetInt("restart_button", 1);
 		Engine.Frame();
-		Assert.False(Pause.p);
+		Assert.False(Pause.paused);
 		Assert.Equal(0, LevelControl.currentState);
 	}
 
@@ -183,7 +183,7 @@ public class HeliTests : SceneTest
 		Pause.missionCompleting = false;
 		pause.GameOver();
 		Assert.True(pause.GameOverDialog.activeSelf);
-		Assert.True(Pause.p);
+		Assert.True(Pause.paused);
 		pause.Missioncomplete();
 		Assert.False(Pause.MissionComplete);
 		Assert.Equal("", PlayerPrefs.GetString("UnlockedLevel6"));

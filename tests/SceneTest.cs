@@ -15,7 +15,7 @@ public abstract class SceneTest
 		gameplay_manager.pause_bool = gameplay_manager.gameover_bool = gameplay_manager.level_clear_bool = false;
 		CanControlScript.started = false;
 		levelcomplete.timer = 0;
-		Pause.p = Pause.MissionComplete = Pause.missionCompleting = false;
+		Pause.paused = Pause.MissionComplete = Pause.missionCompleting = false;
 		LevelControl.currentState = 0;
 		LevelControl.reverse = false;
 		LevelScript.reached = LandingPoint.reachedFirstLP = false;
